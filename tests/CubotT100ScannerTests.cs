@@ -78,5 +78,19 @@ namespace Alnotor.Compact.Core.CubotT100.Tests
             Assert.False(_computer.Scanner.IsTurnedOn);
             Assert.False(_service.IsKeyEnabled(F3));
         }
+
+        [Fact]
+        public void Gs1128ScanReachesAppFormatted()
+        {
+            string raw = "0104601234567893\u001d10ABC123";
+            _computer.Scanner.TurnOn();
+            _service.PressTrigger(F3, raw, "GS1 128");
+            _computer.Scanner.TurnOn();
+            _service.PressTrigger(F3, raw, "Code 128");
+            _computer.Scanner.TurnOn();
+            _service.PressTrigger(F3, "ABC", "GS1 128");
+
+            Assert.Equal(new string[] { "(01)04601234567893(10)ABC123", raw, "ABC" }, _scanned);
+        }
     }
 }
