@@ -1,10 +1,12 @@
 using System;
+using System.IO;
 using System.Collections.Generic;
 
 using Android.Views;
 
 using Com.Xcheng.Scanner;
 
+using Alnotor.Barcoding;
 using Alnotor.Compact.Core.CubotT100;
 using Alnotor.Warehouse.Compact;
 using Alnotor.Warehouse.Compact.Preferences;
@@ -22,6 +24,7 @@ namespace Alnotor.Compact.Core.CubotT100.Tests
     public class CubotT100ScannerTests
     {
         private const int F3 = (int)Keycode.F3;
+        private const int CODE_128 = 9, DATA_MATRIX = 10, MAXICODE = 22, QR_CODE = 27;
         private static readonly int[] TRIGGER_KEYS = new int[] { F3, (int)Keycode.Camera, (int)Keycode.Focus };
 
         private AppPreferencesActivity _activity = new AppPreferencesActivity();
@@ -91,6 +94,78 @@ namespace Alnotor.Compact.Core.CubotT100.Tests
             _service.PressTrigger(F3, "ABC", "GS1 128");
 
             Assert.Equal(new string[] { "(01)04601234567893(10)ABC123", raw, "ABC" }, _scanned);
+        }
+
+        [Fact]
+        public void SymbologiesFollowEnableAndDisable()
+        {
+            BarcodeScanner scanner = _computer.Scanner;
+            scanner.EnableBarcodeType(BarcodeType.QRCode, true);
+            Assert.True(_service.IsTypeEnabled(QR_CODE));
+            Assert.False(_service.IsTypeEnabled(CODE_128));
+            Assert.False(_service.IsTypeEnabled(MAXICODE));
+
+            scanner.EnableBarcodeType(BarcodeType.DataMatrix, false);
+            Assert.True(_service.IsTypeEnabled(DATA_MATRIX));
+            Assert.True(_service.IsTypeEnabled(MAXICODE));
+            Assert.True(_service.IsTypeEnabled(QR_CODE));
+
+            scanner.DisableBarcodeType(BarcodeType.QRCode);
+            Assert.False(_service.IsTypeEnabled(QR_CODE));
+
+            scanner.EnableBarcodeType((BarcodeType)(-1), true);
+            Assert.True(_service.IsTypeEnabled(DATA_MATRIX));
+
+            scanner.EnableDefaultBarcodeTypes();
+            Assert.True(_service.IsTypeEnabled(QR_CODE));
+            Assert.True(_service.IsTypeEnabled(CODE_128));
+        }
+
+        [Fact]
+        public void RestoreBringsBackBackedUpSymbologies()
+        {
+            Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", Directory.CreateTempSubdirectory().FullName);
+            BarcodeScanner scanner = _computer.Scanner;
+            scanner.DisableBarcodeType(BarcodeType.QRCode);
+            scanner.BackupSymbologySettings();
+            scanner.EnableBarcodeType(BarcodeType.QRCode, false);
+            scanner.DisableBarcodeType(BarcodeType.Code128);
+
+            scanner.RestoreSymbologySettings();
+
+            Assert.False(_service.IsTypeEnabled(QR_CODE));
+            Assert.True(_service.IsTypeEnabled(CODE_128));
+        }
+
+        [Fact]
+        public void BackupWithoutStorageRemembersNothing()
+        {
+            Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
+            BarcodeScanner scanner = _computer.Scanner;
+            scanner.BackupSymbologySettings();
+            scanner.DisableBarcodeType(BarcodeType.QRCode);
+
+            scanner.RestoreSymbologySettings();
+
+            Assert.False(_service.IsTypeEnabled(QR_CODE));
+        }
+
+        [Fact]
+        public void SettingsScreenStopsScansUntilItCloses()
+        {
+            BarcodeScanner scanner = _computer.Scanner;
+            Assert.True(scanner.IsSettingsAvailable);
+            Assert.False(scanner.ShowScanButton);
+            scanner.ShowSettings();
+            Assert.Equal("xc.action.barcode_module_setting", AppPreferencesActivity.TheActivity.StartedForResult[0].Action);
+
+            scanner.TurnOn();
+            _service.PressTrigger(F3, "123", "Code 128");
+            Assert.Empty(_scanned);
+
+            _activity.FinishActivity(0);
+            _service.PressTrigger(F3, "123", "Code 128");
+            Assert.Equal(new string[] { "123" }, _scanned);
         }
     }
 }
