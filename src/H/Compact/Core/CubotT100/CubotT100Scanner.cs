@@ -20,7 +20,7 @@ namespace Alnotor.Compact.Core.CubotT100
         #region Constructor, const & fields.
         private bool _isEnabled;
         private Context _context;
-        private CubotT100Scanner.CubotT100ScannerBrodcastReceiver _receiver;
+        private CubotT100ScannerBroadcastReceiver _receiver;
         private static int[] TRIGGER_KEYS = new int[] { (int)Keycode.F3, (int)Keycode.Camera, (int)Keycode.Focus };
         private Dictionary<BarcodeType, bool> _backupStates = new Dictionary<BarcodeType, bool>();
         #endregion Constructor, const & fields.
@@ -32,7 +32,7 @@ namespace Alnotor.Compact.Core.CubotT100
         {
             _context = context;
 
-            _receiver = new CubotT100ScannerBrodcastReceiver(this);
+            _receiver = new CubotT100ScannerBroadcastReceiver(this);
 
             this.SetTriggerStates(false);
 
@@ -209,7 +209,7 @@ namespace Alnotor.Compact.Core.CubotT100
         public override void ShowSettings()
         {
             var prefIntent = new Intent("xc.action.barcode_module_setting");
-            DeregisterRecevier();
+            DeregisterReceiver();
 
             AppPreferencesActivity.TheActivity.OnActivityResultEvent -= new ActivityResultEventHandler(TheActivity_OnActivityResultEvent);
             AppPreferencesActivity.TheActivity.OnActivityResultEvent += new ActivityResultEventHandler(TheActivity_OnActivityResultEvent);
@@ -336,17 +336,17 @@ namespace Alnotor.Compact.Core.CubotT100
             intentFilter.AddAction(InternalConst.SCAN_DECODING_BROADCAST);
             this._context.RegisterReceiver(_receiver, intentFilter);
         }
-        private void DeregisterRecevier()
+        private void DeregisterReceiver()
         {
             this._context.UnregisterReceiver(_receiver);
         }
         #endregion Internal methods
 
-        private class CubotT100ScannerBrodcastReceiver : BroadcastReceiver
+        private class CubotT100ScannerBroadcastReceiver : BroadcastReceiver
         {
             private CubotT100Scanner _scanner;
 
-            public CubotT100ScannerBrodcastReceiver(CubotT100Scanner scanner)
+            public CubotT100ScannerBroadcastReceiver(CubotT100Scanner scanner)
             {
                 _scanner = scanner;
             }
