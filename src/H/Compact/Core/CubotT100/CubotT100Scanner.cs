@@ -162,7 +162,7 @@ namespace Alnotor.Compact.Core.CubotT100
                 return;
 
             if (enableOnlyThis)
-                EnableDisableSymbologyInternal(0, false);
+                EnableDisableSymbologyInternal(InternalConst.Type_Code_All, false);
 
             if (type == BarcodeType.DataMatrix)
                 EnableDisableSymbologyInternal(InternalConst.GetSymbologyCodeFromBarcodeType(BarcodeType.MaxiCode), true);
@@ -189,7 +189,7 @@ namespace Alnotor.Compact.Core.CubotT100
         /// </summary>
         public override void EnableDefaultBarcodeTypes()
         {
-            EnableDisableSymbologyInternal(0, true);
+            EnableDisableSymbologyInternal(InternalConst.Type_Code_All, true);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Alnotor.Compact.Core.CubotT100
         #region Private methods
         private string GetSettingsFullFileName()
         {
-            return Path.Combine(this.GetSettingsFileDir(), "com.xcheng.scanner_preferences.xml");
+            return Path.Combine(this.GetSettingsFileDir(), InternalConst.XML_FILE_NAME);
         }
 
         private string GetSettingsFileDir()
